@@ -3,6 +3,10 @@ using System.Xml;
 using Resource.HJResource;
 using Xunit;
 
+// ProjectResource stores each document before loading it and is not made for several threads, so
+// the test classes, which share it, run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
