@@ -103,10 +103,12 @@ namespace Resource.HJResource
         public string GetFileString(string fileName)
         {
             Assembly assembly = Assembly.GetAssembly(typeof(ProjectResource));
-            Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".FileResource." + fileName);
-            StreamReader sr = new StreamReader(stream);
-            string content = sr.ReadToEnd();
-            return content;
+            using (Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".FileResource." + fileName))
+            using (StreamReader sr = new StreamReader(stream))
+            {
+                string content = sr.ReadToEnd();
+                return content;
+            }
         }
 
         /// <summary>
@@ -116,10 +118,12 @@ namespace Resource.HJResource
         public XmlDocument GetXmlDocument(string fileName)
         {
             Assembly assembly = Assembly.GetAssembly(typeof(ProjectResource));
-            Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".MenuResource." + fileName);
-            XmlDocument xmlDocument = new XmlDocument();
-            xmlDocument.Load(stream);
-            return xmlDocument;
+            using (Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".MenuResource." + fileName))
+            {
+                XmlDocument xmlDocument = new XmlDocument();
+                xmlDocument.Load(stream);
+                return xmlDocument;
+            }
         }
     }
 }

@@ -85,10 +85,12 @@ namespace Resource.HJResource
             {
                 if (forbidDocument != null) return forbidDocument;
 
-                forbidDocument = new XmlDocument();
+                XmlDocument document = new XmlDocument();
                 // Read from the program's folder rather than the assembly, so the file can be
-                // replaced without rebuilding. XmlDocument.Load throws if the file is absent.
-                forbidDocument.Load(Application.StartupPath+"\\forbid.xml");
+                // replaced without rebuilding. XmlDocument.Load throws if the file is absent, and
+                // then nothing is cached, so the next read tries the file again.
+                document.Load(Application.StartupPath+"\\forbid.xml");
+                forbidDocument = document;
 
                 return forbidDocument;
             }
@@ -100,9 +102,10 @@ namespace Resource.HJResource
             {
                 if (eventSend != null) return eventSend;
 
-                eventSend = new XmlDocument();
+                XmlDocument document = new XmlDocument();
                 // Also read from the program's folder; the same rules as forbid.xml apply.
-                eventSend.Load(Application.StartupPath + "\\EventSend.xml");
+                document.Load(Application.StartupPath + "\\EventSend.xml");
+                eventSend = document;
 
                 return eventSend;
             }
@@ -135,9 +138,10 @@ namespace Resource.HJResource
                 Assembly assembly = Assembly.GetAssembly(typeof(ProjectResource));
                 // The folder becomes a dot segment in the resource name, so this is
                 // XMLMainMenu.xml inside MenuResource.
-                Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".MenuResource.XMLMainMenu.xml");
-
-                mainMenuDocument.Load(stream);
+                using (Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".MenuResource.XMLMainMenu.xml"))
+                {
+                    mainMenuDocument.Load(stream);
+                }
                 assembly = null;
 
                 return mainMenuDocument;

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Xml;
 using Resource.HJResource;
 using Xunit;
@@ -67,6 +68,27 @@ namespace Tests
         [Fact]
         public void ForbidAndEventSendLoadFromTheProgramFolder()
         {
+            // A first read while the files are missing fails and caches nothing, so a read after
+            // they are back loads them.
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            string[] names = { "forbid.xml", "EventSend.xml" };
+            foreach (string name in names)
+            {
+                File.Move(Path.Combine(folder, name), Path.Combine(folder, name + ".away"));
+            }
+            try
+            {
+                Assert.ThrowsAny<IOException>(() => resource.ForbidDocument);
+                Assert.ThrowsAny<IOException>(() => resource.EventSend);
+            }
+            finally
+            {
+                foreach (string name in names)
+                {
+                    File.Move(Path.Combine(folder, name + ".away"), Path.Combine(folder, name));
+                }
+            }
+
             Assert.Equal("forbid", resource.ForbidDocument.DocumentElement.Name);
             Assert.Equal("EventSend", resource.EventSend.DocumentElement.Name);
         }
