@@ -35,7 +35,7 @@ namespace Resource.HJResource
 
             if (node != null)
             {
-                return node.Attributes["Value"].Value.ToString(); 
+                return node.Attributes["Value"].Value;
             }
             else
             {
@@ -80,8 +80,7 @@ namespace Resource.HJResource
             // file, joined with dots. For example, "a.png" is looked up as
             // "<name>.ImagesResource.a.png".
             Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".ImagesResource." + imageName);
-            Image image = Image.FromStream(stream, true);
-            return image;
+            return Image.FromStream(stream, true);
         }
 
         public Bitmap GetBitmap(string imageName)
@@ -89,15 +88,13 @@ namespace Resource.HJResource
             Assembly assembly = Assembly.GetAssembly(typeof(ProjectResource));
             Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".ImagesResource." + imageName);
             // The "as" cast gives null when the decoded image is not a Bitmap.
-            Bitmap bitmap = Image.FromStream(stream, true) as Bitmap;
-            return bitmap;
+            return Image.FromStream(stream, true) as Bitmap;
         }
      
         public Stream GetFileStream(string fileName)
         {
             Assembly assembly = Assembly.GetAssembly(typeof(ProjectResource));
-            Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".FileResource." + fileName);
-            return stream;
+            return assembly.GetManifestResourceStream(assembly.GetName().Name + ".FileResource." + fileName);
         }
 
         public string GetFileString(string fileName)
@@ -106,8 +103,7 @@ namespace Resource.HJResource
             using (Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".FileResource." + fileName))
             using (StreamReader sr = new StreamReader(stream))
             {
-                string content = sr.ReadToEnd();
-                return content;
+                return sr.ReadToEnd();
             }
         }
 
