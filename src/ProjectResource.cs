@@ -56,7 +56,6 @@ namespace Resource.HJResource
                 Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".Industry.xml");
 
                 industryDocument.Load(stream);
-                assembly = null;
 
                 return industryDocument;
             }
@@ -73,7 +72,6 @@ namespace Resource.HJResource
                 Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".XmlCountry.xml");
 
                 countryDocument.Load(stream);
-                assembly = null;
 
                 return countryDocument;
             }
@@ -122,7 +120,6 @@ namespace Resource.HJResource
                 Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".XmlLiveChat.xml");
 
                 liveChatDocument.Load(stream);
-                assembly = null;
 
                 return liveChatDocument;
             }
@@ -142,7 +139,6 @@ namespace Resource.HJResource
                 {
                     mainMenuDocument.Load(stream);
                 }
-                assembly = null;
 
                 return mainMenuDocument;
             }
@@ -159,7 +155,6 @@ namespace Resource.HJResource
                 Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".StringResource.XMLString.xml");
 
                 xmlStringDocument.Load(stream);
-                assembly = null;
 
                 return xmlStringDocument;
             }
@@ -176,7 +171,6 @@ namespace Resource.HJResource
                 Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".DataGridResource.DataViewConfig.xml");
 
                 datagridDocument.Load(stream);
-                assembly = null;
 
                 return datagridDocument;
             }
@@ -193,7 +187,6 @@ namespace Resource.HJResource
                 Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".XMLPersonalSetting.xml");
 
                 personalSettingDocument.Load(stream);
-                assembly = null;
 
                 return personalSettingDocument;
             }
@@ -214,7 +207,6 @@ namespace Resource.HJResource
 
                         UIChatRecords.Load(stream);
                     }
-                    assembly = null;
                 }
                 return UIChatRecords;
             }
@@ -233,7 +225,6 @@ namespace Resource.HJResource
 
                         LeaveWordState.Load(stream);
                     }
-                    assembly = null;
                 }
                 return LeaveWordState;
             }
@@ -252,7 +243,6 @@ namespace Resource.HJResource
 
                         newEvent.Load(stream);
                     }
-                    assembly = null;
                 }
                 return newEvent;
             }
